@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ChangingWeather : MonoBehaviour
+{
+    public static bool brightnessHigh;
+}

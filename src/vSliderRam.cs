@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class vSliderRam : MonoBehaviour
+{
+    public static float TrainSpeedValue;
+}
