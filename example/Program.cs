@@ -45,8 +45,10 @@ sound.StartMovingSound();
 string Playing() => string.Join(" ", sources.Where(s => s.isPlaying).Select(s => Array.IndexOf(sources, s)));
 var whileMoving = Playing();
 player.LeftTurn = true;
-foreach (var zone in new Component[] { brakeZone, comboZone, marker, junction, loopEnd })
-    Host.Trigger(zone == junction ? "OnTriggerStay" : "OnTriggerEnter", zone.GetComponent<BoxCollider>(), zone == loopEnd ? Make<BoxCollider>("AIFront") : engine);
+foreach (var zone in new Component[] { brakeZone, comboZone, marker })
+    Host.Trigger("OnTriggerEnter", zone.GetComponent<BoxCollider>(), engine);
+Host.Trigger("OnTriggerStay", junction.GetComponent<BoxCollider>(), engine);
+Host.Trigger("OnTriggerEnter", loopEnd.GetComponent<BoxCollider>(), Make<BoxCollider>("AIFront"));
 sound.StopMovingSound();
 sound.changeTrainSound();
 
