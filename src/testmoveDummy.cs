@@ -23,7 +23,7 @@ public class testmoveDummy : MonoBehaviour
         if (PlayerPrefs.GetInt("SelTrain") < 3)
         {
             power = 40;
-            Debug.Log("Power" + 40);
+            Debug.Log("Power" + power);
         }
 
         rb = GetComponent<Rigidbody>();
